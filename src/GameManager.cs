@@ -118,7 +118,7 @@ public class GameManager : MonoBehaviour
         currentCoins = 0;
         currentWeapon = 0;
         pouletTextDisplayed = false;
-        // A new game is still flagged as game over here. Other code is left to clear the flag once
+        // A new game is still flagged as game over here; LevelManager.Start clears the flag once
         // play actually starts.
         gameOver = true;
         for (int i = 0; i < sigiFoundInLevels.Length; i++)
@@ -654,8 +654,8 @@ public class GameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The bonus scene name is the active scene's name plus "Bonus". Because nextSceneName is
-    /// overwritten here, ExitBonusLevel later loads that same bonus name again.
+    /// The bonus scene name is the active scene's name plus "Bonus". ExitBonusLevel goes back to the
+    /// level by dropping that suffix from nextSceneName.
     /// </summary>
     public void EnterBonusLevel()
     {
@@ -687,7 +687,7 @@ public class GameManager : MonoBehaviour
         caveFoundInCurrentLevel = true;
         fromBonusLevel = true;
         fromBonusLevelX = false;
-        LoadSceneByName(nextSceneName); //Back to the level
+        LoadSceneByName(nextSceneName.Replace("Bonus", "")); //Back to the level
     }
 
     public void FoundHolyGrail()

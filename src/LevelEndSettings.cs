@@ -7,10 +7,12 @@ public class LevelEndSettings : MonoBehaviour
 
 	public string levelToLoad;
 	private LevelManager theLevelManager;
+	private GameManager gameManager;
 	
 	// Use this for initialization
 	void Start () {
 		theLevelManager = FindObjectOfType<LevelManager> ();
+		gameManager = FindObjectOfType<GameManager> ();
 	}
 	
 	// Update is called once per frame
@@ -46,6 +48,19 @@ public class LevelEndSettings : MonoBehaviour
 		}
 
 		PlayerPrefs.SetInt ("CurrentDaytime", theLevelManager.dayTime);
+
+		// The GameManager keeps the progress that the map and the next launch read, and saves it.
+		gameManager.currentCoins = theLevelManager.coinCount;
+		gameManager.currentLives = theLevelManager.currentLives;
+		gameManager.lastPlayedLevel = i - 1;
+		if (i < gameManager.unlockedLevels.Length)
+			gameManager.unlockedLevels [i] = true;
+		if (gameManager.allSigisFound)
+			gameManager.sigiFoundInLevels [i - 1] = true;
+		if (gameManager.caveFoundInCurrentLevel)
+			gameManager.cavesFound [i - 1] = true;
+		gameManager.SaveTime ();
+		gameManager.SaveProgress ();
 
 		// Every pref is written before LoadScene, since this object goes away with the scene.
 		SceneManager.LoadScene (levelToLoad);

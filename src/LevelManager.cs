@@ -156,6 +156,9 @@ public class LevelManager : MonoBehaviour
         // to 0.3, so it has to be set again here.
         Time.timeScale = gameManager.gameSpeed;
 
+        // Once a level has started, a game is in progress and the main menu offers Continue.
+        gameManager.gameOver = false;
+
         if(gameManager.touchSceenControls)
         {
             FindObjectOfType<InControl.TouchManager>().controlsEnabled = true;
@@ -704,6 +707,15 @@ public class LevelManager : MonoBehaviour
 
         // prevents this text from being displayed a second time, once you collect a poulet
         gameManager.pouletTextDisplayed = true;
+    }
+
+    // Hands the counters on when the level is left, so the bonus cave, the level after it and the
+    // map start from what the HUD showed.
+    void OnDestroy()
+    {
+        gameManager.currentCoins = coinCount;
+        gameManager.currentLives = currentLives;
+        gameManager.currentHealth = currentHealth;
     }
 
     // restore full audio volume shortly after entering the level

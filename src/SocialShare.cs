@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class SocialShare : MonoBehaviour {
 
-    private float finalScore;
+    private float finalScore { get { return GameManager.instance.finalScore; } }
 
     private string TWITTER_ADDRESS = "http://twitter.com/intent/tweet";
     private string TWITTER_LANGUAGE = "en";
