@@ -44,9 +44,9 @@ public abstract class GameTest : IDisposable
     }
 
     /// <summary>From the menu, a new game's first level.</summary>
-    protected void NewGame()
+    protected void NewGame(int language = 0)
     {
-        ToMenu();
+        ToMenu(language);
         Run("click MainMenu.NewGame", "wait 1");
         Assert.Equal("Level0", Scene);
     }
@@ -61,7 +61,7 @@ public abstract class GameTest : IDisposable
 
     protected string Print(string path)
     {
-        string line = Run("print " + path).Trim();
+        string line = Run("print " + path).TrimEnd('\r', '\n');
         Assert.StartsWith(path + " = ", line);
         return line.Substring(path.Length + 3);
     }
