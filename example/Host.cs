@@ -33,7 +33,7 @@ public static class Host
         {
             switch (words[0])
             {
-                case "click": Click(words[1], words.Length > 2 ? words[2] : null); break;
+                case "click": Click(line.Trim().Substring(6)); break;
                 case "press": PlayerAction.Hold(words[1], true); Engine.Frame(); PlayerAction.Hold(words[1], false); break;
                 case "hold": PlayerAction.Hold(words[1], true); break;
                 case "release": PlayerAction.Hold(words[1], false); break;
@@ -57,10 +57,11 @@ public static class Host
     }
 
     // A UI button's OnClick entry: a public method of a component on that object.
-    static void Click(string target, string argument)
+    static void Click(string target)
     {
         int dot = target.IndexOf('.');
-        string method = target.Substring(dot + 1);
+        string[] call = target.Substring(dot + 1).Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+        string method = call[0], argument = call.Length > 1 ? call[1] : null;
         foreach (MonoBehaviour mb in Named(target.Substring(0, dot)).GetComponents<MonoBehaviour>())
         {
             MethodInfo m = mb.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance);

@@ -300,7 +300,7 @@ public static class Scenes
 
         GameObject box = Obj("TreasureBox", 12f);
         box.AddComponent<Rigidbody2D>();
-        box.AddComponent<SpriteRenderer>();
+        box.AddComponent<SpriteRenderer>().sprite = new Sprite("TreasureBoxClosed");
         box.AddComponent<AudioSource>();
         box.AddComponent<BoxCollider2D>();
         box.AddComponent<ShakeCameraController>().shakeAmount = 0.3f;
@@ -366,7 +366,7 @@ public static class Scenes
         // Enemies near the player's start, so that they see him.
         GhostController ghost = Ghost(6f, 3f, 9f);
         ghost.ghostSpookSound = Sound("GhostSpookSound");
-        ghost.distanceToSpook = 4f;
+        ghost.distanceToSpook = 6f;
         ghost.distanceToShoot = 10f;
         ghost.shootSource = Obj("CandleTip", 6f, 0.5f, ghost.gameObject).transform;
         ghost.ghostBullet = Bullet("GhostBullet");

@@ -56,7 +56,9 @@ public abstract class GameTest : IDisposable
         int start = output.GetStringBuilder().Length;
         foreach (string line in lines) Host.Do(line);
         Assert.Empty(Engine.Errors);
-        return output.ToString().Substring(start);
+        string printed = output.ToString().Substring(start);
+        Assert.DoesNotContain("Cannot ", printed);
+        return printed;
     }
 
     protected string Print(string path)
