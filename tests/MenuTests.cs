@@ -87,7 +87,7 @@ public class MenuTests : GameTest
         ToMenu();
         Run("click MainMenu.Options");
         Assert.True(Get<Animator>("SettingsPanel").bools["Settings"]);
-        Assert.StartsWith("Sigi supports touch screen controls", Print("SettingsText.Text.text"));
+        Assert.Contains("TOUCHSCREEN\nPress the on-screen buttons", Print("SettingsText.Text.text"));
         Assert.Equal("Current setting: Display controls", Print("CurrentSettingsText.Text.text"));
         Assert.Equal("ControlsButton", EventSystem.current.currentSelectedGameObject.name);
 
