@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -83,6 +84,9 @@ public class MapTests : GameTest
         Assert.Equal("x7", Print("MapLives.Text.text"));
         Run("wait 2");
         Assert.Equal(2f, MarkerX, 1);
+        Run("hold Space", "wait 0.6");
+        Assert.Equal("Level1", Scene);
+        Assert.Empty(Object.FindObjectsOfType<ObjectsTrackingController>().Single().objectsToKill);
     }
 
     [Fact]
