@@ -331,15 +331,15 @@ namespace UnityEngine
             return go;
         }
 
-        // Public fields are copied, as Unity copies serialized ones; references into the copied tree
-        // point at the copies, and arrays and lists are copied rather than shared.
+        // Public fields are copied, as Unity copies serialized ones (dictionaries are not); references
+        // into the copied tree point at the copies, and arrays and lists are copied rather than shared.
         static void CopyFields(Component from, Component to, Dictionary<object, object> map)
         {
             for (Type t = from.GetType(); t != typeof(Component); t = t.BaseType)
             {
                 if (t == typeof(MonoBehaviour)) continue;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
-                    f.SetValue(to, Remap(f.GetValue(from), map));
+                    if (!typeof(IDictionary).IsAssignableFrom(f.FieldType)) f.SetValue(to, Remap(f.GetValue(from), map));
             }
         }
 
