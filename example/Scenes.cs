@@ -168,8 +168,6 @@ public static class Scenes
         go.AddComponent<SocialShare>();
     }
 
-    static GameObject Particle(string name) { return Prefab(name); }
-
     static GameObject Bullet(string name)
     {
         GameObject bullet = Prefab(name);
@@ -209,7 +207,7 @@ public static class Scenes
         stomp.AddComponent<ShakeCameraController>().shakeAmount = 0.2f;
         StompEnemy stompEnemy = stomp.AddComponent<StompEnemy>();
         stompEnemy.bounceForce = 12f;
-        stompEnemy.stompParticle = Particle("StompParticle");
+        stompEnemy.stompParticle = Prefab("StompParticle");
 
         // The HUD and the level rules.
         GameObject lmObject = Obj("LevelManager");
@@ -309,7 +307,7 @@ public static class Scenes
         treasureBox.hitsUntilOpen = 3;
         treasureBox.jumpForce = 4f;
         treasureBox.treasureBoxOpen = new Sprite("TreasureBoxOpen");
-        treasureBox.treasureParticles = Particle("TreasureParticles");
+        treasureBox.treasureParticles = Prefab("TreasureParticles");
         treasureBox.flashLength = 0.1f;
         treasureBox.grounded = true;
         treasureBox.treasureHit = Sound("TreasureHitSound");
@@ -326,8 +324,8 @@ public static class Scenes
         HiddenTreasure hiddenTreasure = hidden.AddComponent<HiddenTreasure>();
         hiddenTreasure.myHealth = 3;
         hiddenTreasure.hiddenTreasureToSpawn = Prefab("HiddenGift");
-        hiddenTreasure.particlesToSpawn = Particle("HiddenTreasureParticles");
-        hiddenTreasure.hitParticles = Particle("HitParticles");
+        hiddenTreasure.particlesToSpawn = Prefab("HiddenTreasureParticles");
+        hiddenTreasure.hitParticles = Prefab("HitParticles");
         hiddenTreasure.spawnTransform = hidden.transform;
         hiddenTreasure.openSound = Sound("HiddenTreasureOpenSound");
         hiddenTreasure.hitSound = Sound("HiddenTreasureHitSound");
@@ -344,8 +342,8 @@ public static class Scenes
         lamp.AddComponent<ShakeCameraController>().shakeAmount = 0.1f;
         StreetLamp streetLamp = lamp.AddComponent<StreetLamp>();
         streetLamp.brokenLamp = new Sprite("BrokenLamp");
-        streetLamp.particleBurst = Particle("LampBurst");
-        streetLamp.particleLamp = Particle("LampParticles");
+        streetLamp.particleBurst = Prefab("LampBurst");
+        streetLamp.particleLamp = Prefab("LampParticles");
         streetLamp.coin = Prefab("Coin");
         streetLamp.glow = Obj("Glow", 16f, 1f, lamp);
 
@@ -374,7 +372,7 @@ public static class Scenes
         ghost.candle.AddComponent<SpriteRenderer>();
         ghost.candleAnim = ghost.candle.AddComponent<Animator>();
         ghost.light = Obj("CandleLight", 6f, 0.5f, ghost.gameObject);
-        ghost.shootParticle = Particle("ShootParticle");
+        ghost.shootParticle = Prefab("ShootParticle");
         ghost.canShootAfterSeconds = 3f;
 
         GameObject plantHolder = Obj("GreenPlantHolder", -4f);
@@ -387,8 +385,8 @@ public static class Scenes
         GreenPlantController plant = plantObject.AddComponent<GreenPlantController>();
         plant.bullet = Bullet("PlantBullet");
         plant.spawnPosition = Obj("PlantMouth", -4f, 0.5f, plantObject);
-        plant.deathParticle = Particle("PlantDeathParticle");
-        plant.greenParticle = Particle("GreenParticle");
+        plant.deathParticle = Prefab("PlantDeathParticle");
+        plant.greenParticle = Prefab("GreenParticle");
         plant.timeBetweenShots = 2f;
         plant.shootFromDistance = 6f;
         plant.theHead = Obj("GreenPlantHead", -4f, 0.5f, plantHolder, "Untagged", false);
@@ -410,7 +408,7 @@ public static class Scenes
         skull.theHead = Obj("SkullHead", 5f, 0f, skullHolder, "Untagged", false);
         skull.bullet = Bullet("SkullBullet");
         skull.spawnPosition = Obj("SkullMouth", 5f, 0.3f, skullObject);
-        skull.deathParticle = Particle("SkullDeathParticle");
+        skull.deathParticle = Prefab("SkullDeathParticle");
         skull.tombstoneMark = Obj("Tombstone", 5f, 0f, skullHolder, "Untagged", false);
         skull.shootFromDistance = 6f;
 
@@ -424,13 +422,13 @@ public static class Scenes
         spider.spiderToMove.AddComponent<ObjectLifeTracker>();
         spider.partsHolder = Obj("SpiderParts", 10f, 0f, spiderHolder);
         spider.bodyParts = new[] { Obj("SpiderLeg", 10f, 0f, spider.partsHolder, "Untagged", false), Obj("SpiderHead", 10f, 0f, spider.partsHolder, "Untagged", false) };
-        spider.particleBlast = Particle("SpiderBlast");
+        spider.particleBlast = Prefab("SpiderBlast");
         spider.coin = streetLamp.coin;
         spider.moveSpeed = 3f;
 
         GameObject barrel = Obj("Barrel", 20f, 2f);
         barrel.AddComponent<BoxCollider2D>();
-        barrel.AddComponent<WaterDeath>().waterSplashParticles = Particle("WaterSplash");
+        barrel.AddComponent<WaterDeath>().waterSplashParticles = Prefab("WaterSplash");
 
         SignText sign = Obj("Sign", 28f).AddComponent<SignText>();
         sign.theTextfield = Label("SignTextField", 28f, 1f);
@@ -443,11 +441,11 @@ public static class Scenes
         melusina.AddComponent<Animator>();
         melusina.AddComponent<Rigidbody2D>().gravityScale = 0f;
         melusina.AddComponent<BoxCollider2D>();
-        melusina.AddComponent<MelusinaAttached>().splash = Particle("MelusinaSplash");
+        melusina.AddComponent<MelusinaAttached>().splash = Prefab("MelusinaSplash");
         GameObject diver = Obj("MelusinaDiver", 25f, 2f);
         diver.AddComponent<Animator>();
         MelusinaController melusinaController = diver.AddComponent<MelusinaController>();
-        melusinaController.splashParticle = Particle("DiverSplash");
+        melusinaController.splashParticle = Prefab("DiverSplash");
         melusinaController.splashParticleSpawner = diver.transform;
         GameObject.Find("Main Camera").GetComponent<ProCamera2D>().CameraTargets.AddRange(new[] { player.transform, melusina.transform });
 
