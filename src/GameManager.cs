@@ -117,6 +117,7 @@ public class GameManager : MonoBehaviour
         currentLives = 5;
         currentCoins = 0;
         currentWeapon = 0;
+        lastPlayedLevel = 0;
         pouletTextDisplayed = false;
         // A new game is still flagged as game over here; LevelManager.Start clears the flag once
         // play actually starts.

@@ -70,6 +70,7 @@ public class MenuTests : GameTest
         Game.unlockedLevels[5] = true;
         Game.grailFound = true;
         Game.totalGameTime = 77;
+        Game.lastPlayedLevel = 20;
         Run("click MainMenu.NewGame");
         Assert.Equal(5, Game.currentLives);
         Assert.Equal(0, Game.currentCoins);
@@ -79,6 +80,14 @@ public class MenuTests : GameTest
         Run("wait 1");
         Assert.Equal("Level0", Scene);
         Assert.Equal("x5", Print("LivesText.Text.text"));
+
+        // Continue then opens the map on the first level, and no locked level can be reached.
+        Run("quit");
+        Launch();
+        Run("wait 1", "click MainMenu.Continue", "wait 3", "press LeftArrow", "wait 2", "press RightArrow", "wait 2");
+        Assert.Equal(0f, Engine.FindAny("LevelSelect").transform.position.x);
+        Run("hold Space", "wait 0.6");
+        Assert.Equal("Level0", Scene);
     }
 
     [Fact]
