@@ -447,6 +447,8 @@ public static class Scenes
         MelusinaController melusinaController = diver.AddComponent<MelusinaController>();
         melusinaController.splashParticle = Prefab("DiverSplash");
         melusinaController.splashParticleSpawner = diver.transform;
+        melusinaController.isDiving = true;
+        melusinaController.isSplashing = true;
         GameObject.Find("Main Camera").GetComponent<ProCamera2D>().CameraTargets.AddRange(new[] { player.transform, melusina.transform });
 
         GameObject daytime = Obj("DaytimeSprite", 32f);

@@ -149,12 +149,7 @@ public class ObjectTests : GameTest
         Assert.Equal(1, Count("MelusinaSplash(Clone)"));
         Assert.True(Get<AudioSource>("MusicDay").isPlaying);
 
-        MelusinaController diver = Get<MelusinaController>("MelusinaDiver");
-        diver.isDiving = true;
-        diver.isSplashing = true;
-        Run("wait 0.1");
-        diver.isSplashing = true;
-        Run("wait 0.1");
+        // The diver's scene asks her to dive and splash once.
         Assert.True(Get<Animator>("MelusinaDiver").bools["IsDiving"]);
         Assert.Equal(1, Count("DiverSplash(Clone)"));
     }
