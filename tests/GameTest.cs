@@ -70,5 +70,7 @@ public abstract class GameTest : IDisposable
 
     protected static T Get<T>(string name) { return Engine.FindAny(name).GetComponent<T>(); }
     protected static GameManager Game { get { return GameManager.instance; } }
+    /// <summary>Where the level-select map's marker stands.</summary>
+    protected static float MarkerX { get { return Engine.FindAny("LevelSelect").transform.position.x; } }
     protected static string Scene { get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name; } }
 }

@@ -14,8 +14,6 @@ public class MapTests : GameTest
         Assert.Equal("LevelSelect", Scene);
     }
 
-    static float MarkerX { get { return Engine.FindAny("LevelSelect").transform.position.x; } }
-
     [Fact]
     public void TheMarkerStartsOnTheLastLevelStepsOnceAndMovesOnlyOntoUnlockedLevels()
     {

@@ -85,7 +85,7 @@ public class MenuTests : GameTest
         Run("quit");
         Launch();
         Run("wait 1", "click MainMenu.Continue", "wait 3", "press LeftArrow", "wait 2", "press RightArrow", "wait 2");
-        Assert.Equal(0f, Engine.FindAny("LevelSelect").transform.position.x);
+        Assert.Equal(0f, MarkerX);
         Run("hold Space", "wait 0.6");
         Assert.Equal("Level0", Scene);
     }
