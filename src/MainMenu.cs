@@ -216,7 +216,7 @@ public class MainMenu : MonoBehaviour
 
     /// <summary>
     /// Shows the controls page. The touch-control buttons stay visible because this setting belongs
-    /// to this page.
+    /// to this page, and the controller pictures that Hints hides are shown again.
     /// </summary>
     public void Controls()
     {
@@ -234,6 +234,8 @@ public class MainMenu : MonoBehaviour
 
             settingsText.text = settingsTextsControls[activeLanguage];
 
+            theControllerInstructions.SetActive(true);
+            xboxControllerInstructions.SetActive(true);
             hideTouchControlsButton.gameObject.SetActive(true);
             showTouchControlsButton.gameObject.SetActive(true);
 

@@ -105,6 +105,11 @@ public class MenuTests : GameTest
         Assert.Equal("False", Print("HideTouchControlsButton.GameObject.activeSelf"));
         Assert.Equal("False", Print("ControllerInstructions.GameObject.activeSelf"));
 
+        // Back on the Controls page, the controller pictures show again.
+        Run("wait 0.5", "click MainMenu.Controls");
+        Assert.Equal("True", Print("ControllerInstructions.GameObject.activeSelf"));
+        Assert.Equal("True", Print("XboxControllerInstructions.GameObject.activeSelf"));
+
         Run("click MainMenu.BackToMenu");
         Assert.False(Get<Animator>("SettingsPanel").bools["Settings"]);
         Assert.Equal("NewGameButton", EventSystem.current.currentSelectedGameObject.name);
