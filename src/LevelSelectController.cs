@@ -227,7 +227,7 @@ public class LevelSelectController : MonoBehaviour
             previousTarget = theLevels[currentLevelPosition];
         }
         
-        // At the last unlocked entry nothing is assigned, so nextTarget keeps its earlier value.
+        // At the last entry, or before a locked level, the next target is the current level.
         if(currentLevelPosition < gameManager.unlockedLevels.Length - 1)
         {
             
@@ -244,6 +244,10 @@ public class LevelSelectController : MonoBehaviour
                 nextTarget = theLevels[currentLevelPosition];
             }
 
+        }
+        else
+        {
+            nextTarget = theLevels[currentLevelPosition];
         }
 
         

@@ -32,6 +32,16 @@ public class MapTests : GameTest
     }
 
     [Fact]
+    public void OnTheLastLevelTheMarkerStaysPutAndCanStepBack()
+    {
+        ToMap(20, 20);
+        Run("wait 2");
+        Assert.Equal(40f, MarkerX, 1);
+        Run("press LeftArrow", "wait 2");
+        Assert.Equal(38f, MarkerX, 1);
+    }
+
+    [Fact]
     public void JumpStartsTheLevelUnderTheMarkerWhenNothingIsUnlockedAhead()
     {
         ToMap(0, 0);
