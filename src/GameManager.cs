@@ -28,6 +28,7 @@ public class GameManager : MonoBehaviour
     public int lastPlayedLevel;
     Image blackImage;
     Pixelation pixelation;
+    IEnumerator fadeIn;
 
     // PLAYER STATUS
     public int currentHealth;
@@ -155,9 +156,8 @@ public class GameManager : MonoBehaviour
     IEnumerator LoadSceneCo(int sceneIndex)
     {
         pixelation = Camera.main.GetComponent<Pixelation>();
-        // StopCoroutine is given a new enumerator from FadeInCo(), not the one passed to
-        // StartCoroutine, so it does not stop a fade-in that is already running.
-        StopCoroutine(FadeInCo());
+        // Stops a fade-in that is still running, so it cannot lift the overlay mid fade-out.
+        if (fadeIn != null) StopCoroutine(fadeIn);
         blackImage.enabled = true;
         blackImage.color = new Color(0, 0, 0, 0);
         pixelation.enabled = true;
@@ -192,7 +192,7 @@ public class GameManager : MonoBehaviour
     IEnumerator LoadSceneAsynchCo(int sceneIndex)
     {
         pixelation = Camera.main.GetComponent<Pixelation>();
-        StopCoroutine(FadeInCo());
+        if (fadeIn != null) StopCoroutine(fadeIn);
         blackImage.enabled = true;
         blackImage.color = new Color(0, 0, 0, 0);
         pixelation.enabled = true;
@@ -232,7 +232,7 @@ public class GameManager : MonoBehaviour
     IEnumerator LoadSceneByNameCo(string sceneName)
     {
         pixelation = Camera.main.GetComponent<Pixelation>();
-        StopCoroutine(FadeInCo());
+        if (fadeIn != null) StopCoroutine(fadeIn);
         blackImage.enabled = true;
         blackImage.color = new Color(0, 0, 0, 0);
         pixelation.enabled = true;
@@ -267,7 +267,7 @@ public class GameManager : MonoBehaviour
     IEnumerator LoadSceneByNameAsynchCo(string sceneName)
     {
         pixelation = Camera.main.GetComponent<Pixelation>();
-        StopCoroutine(FadeInCo());
+        if (fadeIn != null) StopCoroutine(fadeIn);
         blackImage.enabled = true;
         blackImage.color = new Color(0, 0, 0, 0);
         pixelation.enabled = true;
@@ -299,7 +299,8 @@ public class GameManager : MonoBehaviour
 
     public void FadeIn()
     {
-        StartCoroutine(FadeInCo());
+        fadeIn = FadeInCo();
+        StartCoroutine(fadeIn);
     }
     /// <summary>
     /// Waits one frame so Camera.main refers to the newly loaded scene's camera. Without the wait,
@@ -348,7 +349,7 @@ public class GameManager : MonoBehaviour
 
     public void FadeOut()
     {
-        StopCoroutine(FadeInCo());
+        if (fadeIn != null) StopCoroutine(fadeIn);
         StartCoroutine(FadeOutCo());
     }
     /// <summary>
