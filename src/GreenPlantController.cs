@@ -15,6 +15,7 @@ public class GreenPlantController : MonoBehaviour {
 	public float shootFromDistance;									// At what distance it will start to spit
 	private ShakeCameraController theCameraShaker;
 	private AudioSource shootSound;
+	private bool dead;													// Set on the killing hit, as Destroy only takes effect at the end of the frame
 
 
 	void Start () {
@@ -67,7 +68,8 @@ public class GreenPlantController : MonoBehaviour {
 		shootSound.Play ();
 	}			
 	private void OnTriggerEnter2D(Collider2D other) {
-		if (other.tag == "Bullet" || other.tag == "StompBox" || other.tag == "Rock") { // With some specified tags the plants will kill itself
+		if (!dead && (other.tag == "Bullet" || other.tag == "StompBox" || other.tag == "Rock")) { // With some specified tags the plants will kill itself
+			dead = true;
 			// The head is activated before this object is destroyed so it stays in the scene as
 			// its own exploding piece.
 			theHead.SetActive (true);

@@ -18,6 +18,7 @@ public class HiddenTreasure : MonoBehaviour {
 	public Transform spawnTransform; 	
 	public AudioSource openSound;								// The sound of the block being destroyed
 	public AudioSource hitSound;								// The hit sound
+	private bool broken;										// Set when the block breaks, as Destroy only takes effect at the end of the frame
 
 
 	void Start () {
@@ -37,7 +38,7 @@ public class HiddenTreasure : MonoBehaviour {
 	private void OnTriggerEnter2D(Collider2D other) {
 		// Hits are only counted while the player was within 7 units at the last distance check, so
 		// shots from afar do no damage.
-		if (other.tag == "Bullet" && distanceToPlayer < 7) { // If its hit by a bullet and it's at a distance of less than 7 units
+		if (other.tag == "Bullet" && distanceToPlayer < 7 && !broken) { // If its hit by a bullet and it's at a distance of less than 7 units
 			Instantiate (hitParticles, spawnTransform.position, spawnTransform.rotation);
 			hitSound.Play ();
 			// Each bullet removes one point of health regardless of its type; a block starting at
@@ -50,6 +51,7 @@ public class HiddenTreasure : MonoBehaviour {
 	}
 
 	void SpawnTreasure(){										// Spawns the treasure and destroys the box
+		broken = true;
 		theCamera.Screenshake (0.2f);
 		openSound.Play ();
 		Instantiate (particlesToSpawn, spawnTransform.position, spawnTransform.rotation);

@@ -14,6 +14,7 @@ public class SkullController : MonoBehaviour {
     private bool isSpitting;
     private ShakeCameraController theCameraShaker;
     private AudioSource shootSound;
+    private bool dead; // Set on the killing hit, as Destroy only takes effect at the end of the frame
 
     void Start () {
         thePlayer = FindObjectOfType<PlayerController>();
@@ -63,7 +64,8 @@ public class SkullController : MonoBehaviour {
         shootSound.Play();
     }
     private void OnTriggerEnter2D(Collider2D other) {
-        if (other.tag == "Bullet" || other.tag == "Rock") {
+        if (!dead && (other.tag == "Bullet" || other.tag == "Rock")) {
+            dead = true;
             theHead.SetActive(true);
             Instantiate(deathParticle, transform.position, transform.rotation);
             tombstoneMark.SetActive(true);
