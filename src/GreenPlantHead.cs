@@ -13,15 +13,18 @@ public class GreenPlantHead : MonoBehaviour {
     public CircleCollider2D myCollider;		
 
     public AudioSource beepSound;
+    private bool exploding;
 
 	void Start () {
         theCameraShaker = GetComponent<ShakeCameraController>();
     }
 
 	private void OnCollisionEnter2D(Collision2D other){
+		// Only the first collision starts the countdown; later bounces and the blast's own contacts
+		// spawn nothing more.
+		if (exploding) return;
+		exploding = true;
 		Instantiate(greenParticle, transform.position, transform.rotation);
-		// Each collision starts another countdown and spawns more particles until the parent is
-		// destroyed.
 		StartCoroutine (Destroy ());
 	}
 
