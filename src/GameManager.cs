@@ -219,7 +219,7 @@ public class GameManager : MonoBehaviour
         blackImage.color = new Color(0, 0, 0, 1);
         yield return new WaitForSecondsRealtime(0.036f);
         yield return new WaitForSecondsRealtime(0.1f);
-        AsyncOperation operation = SceneManager.LoadSceneAsync(sceneIndex);
+        SceneManager.LoadSceneAsync(sceneIndex);
     }
     public void LoadSceneByName(string sceneName)
     {
@@ -262,7 +262,7 @@ public class GameManager : MonoBehaviour
         SceneManager.LoadSceneAsync(sceneName);
     }
     /// <summary>
-    /// Identical to LoadSceneByNameCo. The returned AsyncOperation is stored but never read.
+    /// Identical to LoadSceneByNameCo.
     /// </summary>
     IEnumerator LoadSceneByNameAsynchCo(string sceneName)
     {
@@ -294,7 +294,7 @@ public class GameManager : MonoBehaviour
         blackImage.color = new Color(0, 0, 0, 1);
         yield return new WaitForSecondsRealtime(0.036f);
         yield return new WaitForSecondsRealtime(0.1f);
-        AsyncOperation operation = SceneManager.LoadSceneAsync(sceneName);
+        SceneManager.LoadSceneAsync(sceneName);
     }
 
     public void FadeIn()
