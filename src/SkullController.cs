@@ -53,9 +53,9 @@ public class SkullController : MonoBehaviour {
         }
     }
     void Shoot() {
-        GameObject bulletLeft = Instantiate(bullet, new Vector3(spawnPosition.transform.position.x, spawnPosition.transform.position.y, spawnPosition.transform.position.z), spawnPosition.transform.rotation);
+        GameObject newBullet = Instantiate(bullet, spawnPosition.transform.position, spawnPosition.transform.rotation);
         // Multiplying by scale x (±1) sets the bullet's direction to match the facing.
-        bulletLeft.GetComponent<EnemyBullet>().moveSpeed *= transform.localScale.x;
+        newBullet.GetComponent<EnemyBullet>().moveSpeed *= transform.localScale.x;
     }
     void Spit() {
         isSpitting = true;
