@@ -20,18 +20,18 @@ public class AndroidTVController : MonoBehaviour {
 		AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject> ("currentActivity");
 
 		AndroidJavaClass contextClass = new AndroidJavaClass ("android.content.Context");
-		AndroidJavaObject uimgrsObject = contextClass.GetStatic<AndroidJavaObject> ("UI_MODE_SERVICE");
+		AndroidJavaObject uiModeService = contextClass.GetStatic<AndroidJavaObject> ("UI_MODE_SERVICE");
 		// getSystemService needs the service name string from Context.UI_MODE_SERVICE, so it is
 		// read from the Java class rather than hardcoded.
-		AndroidJavaObject uimrObject = currentActivity.Call<AndroidJavaObject> ("getSystemService", uimgrsObject);
+		AndroidJavaObject uiModeManager = currentActivity.Call<AndroidJavaObject> ("getSystemService", uiModeService);
 
 		//检测是否是TV
-		int uimodeTV = uimrObject.Call<int>("getCurrentModeType");
+		int currentModeType = uiModeManager.Call<int>("getCurrentModeType");
 
 		AndroidJavaClass configurationClass = new AndroidJavaClass ("android.content.res.Configuration");
-		int uimodeTypeTV = configurationClass.GetStatic<int>("UI_MODE_TYPE_TELEVISION");
+		int televisionModeType = configurationClass.GetStatic<int>("UI_MODE_TYPE_TELEVISION");
 
-		if (uimodeTypeTV == uimodeTV) {
+		if (televisionModeType == currentModeType) {
 			Debug.Log ("This is an AndroidTV device");
 			PlayerPrefs.SetInt ("AndroidTV", 1); 
 		} else {
