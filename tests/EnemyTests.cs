@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Job 9: the enemies.
+// The enemies.
 public class EnemyTests : GameTest
 {
     static int Count(string name) { return Object.FindObjectsOfType<Transform>().Count(t => t.name == name); }

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 and 4: launches, and what is saved for the next one.
+// Launches, and what is saved for the next one.
 public class LaunchTests : GameTest
 {
     [Fact]

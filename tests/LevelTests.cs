@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 6 and 7: the level rules and the bonus caves.
+// The level rules and the bonus caves.
 public class LevelTests : GameTest
 {
     static LevelManager Level { get { return Object.FindObjectOfType<LevelManager>(); } }

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 5 and 8: the level-select map, and the end of a level that leads back to it.
+// The level-select map, and the end of a level that leads back to it.
 public class MapTests : GameTest
 {
     void ToMap(int lastPlayed, int unlockedUpTo)

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
 
-// Jobs 2 and 3: the main menu and the fades between scenes.
+// The main menu and the fades between scenes.
 public class MenuTests : GameTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Job 10: the level objects.
+// The level objects.
 public class ObjectTests : GameTest
 {
     static int Count(string prefix) { return Object.FindObjectsOfType<Transform>().Count(t => t.name.StartsWith(prefix)); }

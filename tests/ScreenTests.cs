@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 11, 12 and 13: the game-over and game-won screens, and sharing the score.
+// The game-over and game-won screens, and sharing the score.
 public class ScreenTests : GameTest
 {
     [Fact]
