@@ -84,7 +84,7 @@ public class SigiBonusUI : MonoBehaviour {
         fadeOut = true;
         // Pitch rises by index/3 and volume goes from 0.5 to 1.0, so index 3 plays one unit higher
         // at full volume.
-        bonusSigi.pitch += (1f * (myIndex/3f));
+        bonusSigi.pitch += myIndex / 3f;
         bonusSigi.volume = 0.5f + (0.5f * (myIndex / 3f));
         bonusSigi.Play();
     }
